@@ -44,9 +44,7 @@ public class OldCombatRestoration : BasePlugin
         /// </summary>
         public static bool Prefix(string name, bool decodeBank, bool saveDecodedBank)
         {                
-            bool nem = (name != "music");
-
-            if (!nem)
+            if (name == "music")
             {
                 DebgLogger.LogMessage("Prevented from loading old music.bnk!!");
                 return false;
