@@ -26,7 +26,7 @@ public class OldCombatRestoration : BasePlugin
     /// once, even if the startup event fires again.
     /// </summary>
     public static bool Unloaded = false;
-    public static ManualLogSource DebgLogger = Logger.CreateLogSource(MODNAME);
+    public static ManualLogSource DebugLogger = Logger.CreateLogSource(MODNAME);
 
     public override void Load()
     {
@@ -46,7 +46,7 @@ public class OldCombatRestoration : BasePlugin
         {                
             if (name == "music")
             {
-                DebgLogger.LogMessage("Prevented from loading old music.bnk!!");
+                DebugLogger.LogMessage("Prevented from loading old music.bnk!!");
                 return false;
             }
             return true;
